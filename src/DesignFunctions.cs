@@ -70,7 +70,7 @@ namespace WelveVo
             P.AddArc(new Rectangle(Rectangle.X, Rectangle.Height - ArcRectangleWidth + Rectangle.Y, ArcRectangleWidth, ArcRectangleWidth), 90, 90);
             // Corners are added clockwise from the top-left, and this left edge plus
             // CloseAllFigures joins them into one outline.
-            P.AddLine(new Point(Rectangle.X, Rectangle.Height - ArcRectangleWidth + Rectangle.Y), new Point(Rectangle.X, ArcRectangleWidth + Rectangle.Y));
+            P.AddLine(new Point(Rectangle.X, Rectangle.Height - Curve + Rectangle.Y), new Point(Rectangle.X, Curve + Rectangle.Y));
 
             P.CloseAllFigures();
             return P;

@@ -138,11 +138,10 @@ namespace WelveVo {
             {
                 // This is the value of the weakest channel in a saturated color.
                 min = System.Convert.ToInt32(255 * (1 - s) * v);
-                // Picks the 60-degree sector. Convert.ToInt32 rounds to the nearest integer, so
-                // hue 20 gives 0.33, which becomes sector 0. Through the HC setter the hue stays
-                // within 0..310, so the sector is 0 to 5. A value with no case leaves the channels
-                // as they were.
-                switch (System.Convert.ToInt32(this._hc / 60f))
+                // Picks the 60-degree sector, the whole part of hue / 60, so hue 20 and hue 47
+                // are both in sector 0. Through the HC setter the hue stays within 0..310, so the
+                // sector is 0 to 5. A value with no case leaves the channels as they were.
+                switch (this._hc / 60)
                 {
                     case 0:
                         RC = System.Convert.ToInt32(255 * v);

@@ -149,13 +149,15 @@ namespace WelveVo
             // SupportsTransparentBackColor must be set before the next line, because WinForms
             // rejects a transparent BackColor unless that style is on.
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
+            // A DropDown combo hands BackColor on to its edit box, which refuses Transparent, so
+            // the style is set first.
+            DropDownStyle = ComboBoxStyle.DropDownList;
             BackColor = Color.Transparent;
             ForeColor = Color.Black;
             // Assigning Font runs the override above, which already sets ItemHeight to 25; the
             // following line sets the same value.
             Font = new Font("Segoe UI", 9);
             ItemHeight = 25;
-            DropDownStyle = ComboBoxStyle.DropDownList;
             // OwnerDrawFixed is what makes the list raise OnDrawItem and DrawItem for each row at
             // the fixed ItemHeight.
             DrawMode = DrawMode.OwnerDrawFixed;
@@ -194,7 +196,8 @@ namespace WelveVo
             }
             catch { }
             e.DrawFocusRectangle();
-            this.Invalidate();
+            // The closed box's row is drawn while the combo paints, so only list rows repaint it.
+            if ((e.State & DrawItemState.ComboBoxEdit) == 0) this.Invalidate();
         }
         /// <summary>
         /// Fills the triangle formed by the first three points with Clr and outlines it with a
