@@ -9,15 +9,6 @@ namespace WelveVo.Tests
 {
     public class InputTests
     {
-        static int Dark(Bitmap bmp, Rectangle area)
-        {
-            int n = 0;
-            for (int x = area.Left; x < area.Right; x++)
-                for (int y = area.Top; y < area.Bottom; y++)
-                    if (bmp.GetPixel(x, y).GetBrightness() < 0.4f) n++;
-            return n;
-        }
-
         [Fact]
         public void ComboSettlesAndPaintsTheStartItem()
         {
@@ -35,7 +26,7 @@ namespace WelveVo.Tests
             Assert.True(besidePaints > 0);
             Assert.Equal("Dos", combo.Text);
             Rectangle textArea = new Rectangle(5, 2, combo.Width - 25, combo.Height - 4);
-            using (Bitmap bmp = Ui.Snap(combo)) Assert.True(Dark(bmp, textArea) > 0);
+            using (Bitmap bmp = Ui.Snap(combo)) Assert.True(Ui.Count(bmp, textArea, c => c.GetBrightness() < 0.4f) > 0);
 
             // The selected row of the list is filled with ItemColor.
             using (Bitmap row = new Bitmap(150, 25))
@@ -50,7 +41,7 @@ namespace WelveVo.Tests
             Assert.Equal(1, combo.SelectedIndex);
             combo.Clear();
             Assert.Empty(combo.Items);
-            using (Bitmap bmp = Ui.Snap(combo)) Assert.Equal(0, Dark(bmp, textArea));
+            using (Bitmap bmp = Ui.Snap(combo)) Assert.Equal(0, Ui.Count(bmp, textArea, c => c.GetBrightness() < 0.4f));
         }
 
         [Fact]

@@ -9,15 +9,6 @@ namespace WelveVo.Tests
         static readonly Color Blue = Color.FromArgb(0, 122, 204);
         static readonly Color Red = Color.FromArgb(220, 20, 60);
 
-        static int Painted(Bitmap bmp, Color c, Rectangle area)
-        {
-            int n = 0;
-            for (int x = area.Left; x < area.Right; x++)
-                for (int y = area.Top; y < area.Bottom; y++)
-                    if (Ui.Same(bmp.GetPixel(x, y), c)) n++;
-            return n;
-        }
-
         [Fact]
         public void RoundButtonFillsARoundedShapeInMainColor()
         {
@@ -34,7 +25,7 @@ namespace WelveVo.Tests
                 Assert.True(Ui.Same(Red, s.GetPixel(10, 16)));
                 // Outside the round left end, with no stray edge along x 0.
                 Assert.False(Ui.Same(Red, s.GetPixel(0, 8)));
-                Assert.True(Painted(s, Red, corner) < Painted(n, Red, corner));
+                Assert.True(Ui.Count(s, corner, c => Ui.Same(Red, c)) < Ui.Count(n, corner, c => Ui.Same(Red, c)));
             }
             Ui.Click(strong);
             Assert.Equal(1, clicks);

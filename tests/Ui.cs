@@ -67,6 +67,16 @@ namespace WelveVo.Tests
             return bmp;
         }
 
+        /// <summary>Counts the pixels of area that match.</summary>
+        public static int Count(Bitmap bmp, Rectangle area, Func<Color, bool> match)
+        {
+            int n = 0;
+            for (int x = area.Left; x < area.Right; x++)
+                for (int y = area.Top; y < area.Bottom; y++)
+                    if (match(bmp.GetPixel(x, y))) n++;
+            return n;
+        }
+
         public static bool Same(Color a, Color b)
         {
             return a.R == b.R && a.G == b.G && a.B == b.B;
