@@ -44,7 +44,11 @@ namespace WelveVo
 
         public static Pen ToPen(Color Color)
         {
-            return ToPen(new SolidBrush(Color));
+            // The pen keeps its own copy of the brush, so this one is released here.
+            using (SolidBrush Brush = new SolidBrush(Color))
+            {
+                return ToPen(Brush);
+            }
         }
 
         public static Pen ToPen(SolidBrush Brush)

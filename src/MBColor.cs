@@ -132,14 +132,14 @@ namespace WelveVo {
             {
                 RIn = System.Convert.ToInt32(255 * v);
                 this._bc = this._gc = this._rc = RIn;
-                return Color.FromArgb(_rc, _gc, _bc);
+                return Color.FromArgb(System.Convert.ToInt32(_ac), _rc, _gc, _bc);
             }
             else
             {
                 // This is the value of the weakest channel in a saturated color.
                 min = System.Convert.ToInt32(255 * (1 - s) * v);
                 // Picks the 60-degree sector, the whole part of hue / 60, so hue 20 and hue 47
-                // are both in sector 0. Through the HC setter the hue stays within 0..310, so the
+                // are both in sector 0. Through the HC setter the hue stays within 0..359, so the
                 // sector is 0 to 5. A value with no case leaves the channels as they were.
                 switch (this._hc / 60)
                 {
@@ -187,10 +187,10 @@ namespace WelveVo {
                 return _hc;
             }
             set {
-                // Convert.ToInt32 rounds the float, and the result is clamped to 310 here and to 0
+                // Convert.ToInt32 rounds the float, and the result is clamped to 359 here and to 0
                 // on the next line. The next line reads the already-capped value back through the
                 // getter.
-                _hc = Math.Min(System.Convert.ToInt32(value), 310);
+                _hc = Math.Min(System.Convert.ToInt32(value), 359);
                 _hc = Math.Max(System.Convert.ToInt32(HC), 0);
             }
         }
@@ -340,8 +340,8 @@ namespace WelveVo {
                         h = decimal.Divide((BC - GC), (maxval - minval));
                         h = decimal.Multiply(60, h);
                         // Here blue exceeds green, so the angle is measured back from 360.
-                        // Convert.ToUInt32 rounds the decimal result.
-                        return Convert.ToUInt32(decimal.Subtract(360, h));
+                        // Convert.ToUInt32 rounds the decimal result, and a 360 wraps to 0.
+                        return Convert.ToUInt32(decimal.Subtract(360, h)) % 360;
                     }
                 }
                 else {

@@ -185,13 +185,16 @@ namespace WelveVo
                 // flags such as Selected and Focus.
                 if ((((int)e.State & (int)DrawItemState.Selected) == (int)DrawItemState.Selected))
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(_highlightColor), e.Bounds);
-                    e.Graphics.DrawString(GetItemText(this.Items[e.Index]), e.Font, Brushes.White, new Rectangle(e.Bounds.X + 2, e.Bounds.Y, e.Bounds.Width - 4, e.Bounds.Height), new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Near });
+                    using (SolidBrush Brush = new SolidBrush(_highlightColor)) e.Graphics.FillRectangle(Brush, e.Bounds);
+                    using (StringFormat Format = new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Near })
+                        e.Graphics.DrawString(GetItemText(this.Items[e.Index]), e.Font, Brushes.White, new Rectangle(e.Bounds.X + 2, e.Bounds.Y, e.Bounds.Width - 4, e.Bounds.Height), Format);
                 }
                 else
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(Color.White), e.Bounds);
-                    e.Graphics.DrawString(GetItemText(this.Items[e.Index]), e.Font, new SolidBrush(ForeColor), new Rectangle(e.Bounds.X + 2, e.Bounds.Y, e.Bounds.Width - 4, e.Bounds.Height), new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Near });
+                    e.Graphics.FillRectangle(Brushes.White, e.Bounds);
+                    using (SolidBrush Brush = new SolidBrush(ForeColor))
+                    using (StringFormat Format = new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Near })
+                        e.Graphics.DrawString(GetItemText(this.Items[e.Index]), e.Font, Brush, new Rectangle(e.Bounds.X + 2, e.Bounds.Y, e.Bounds.Width - 4, e.Bounds.Height), Format);
                 }
             }
             catch { }
@@ -227,14 +230,21 @@ namespace WelveVo
             Graphic.SmoothingMode = SmoothingMode.HighQuality;
             Graphic.Clear(BackColor);
 
-            LinearGradientBrush linearreactangle2 = new LinearGradientBrush(new System.Drawing.Rectangle(0, 0, this.Width - 1, this.Height - 2), Color.White, Color.White, 90F);
-            Graphic.FillPath(linearreactangle2, Draw.RoundRecta(new Rectangle(System.Convert.ToInt32(linearreactangle2.Rectangle.X), System.Convert.ToInt32(linearreactangle2.Rectangle.Y), System.Convert.ToInt32(linearreactangle2.Rectangle.Width), System.Convert.ToInt32(linearreactangle2.Rectangle.Height)), 3));
-            LinearGradientBrush linearreactangle = new LinearGradientBrush(new System.Drawing.Rectangle(0, 0, this.Width - 1, this.Height - 3), Color.White, Color.White, 90F);
-            Graphic.DrawPath(new Pen(linearreactangle), Draw.RoundRecta(new System.Drawing.Rectangle(1, 1, (this.Width - 3), (this.Height - 4)), 3));
+            using (LinearGradientBrush linearreactangle2 = new LinearGradientBrush(new System.Drawing.Rectangle(0, 0, this.Width - 1, this.Height - 2), Color.White, Color.White, 90F))
+            using (GraphicsPath Path = Draw.RoundRecta(new Rectangle(System.Convert.ToInt32(linearreactangle2.Rectangle.X), System.Convert.ToInt32(linearreactangle2.Rectangle.Y), System.Convert.ToInt32(linearreactangle2.Rectangle.Width), System.Convert.ToInt32(linearreactangle2.Rectangle.Height)), 3))
+                Graphic.FillPath(linearreactangle2, Path);
+            using (LinearGradientBrush linearreactangle = new LinearGradientBrush(new System.Drawing.Rectangle(0, 0, this.Width - 1, this.Height - 3), Color.White, Color.White, 90F))
+            using (Pen Line = new Pen(linearreactangle))
+            using (GraphicsPath Path = Draw.RoundRecta(new System.Drawing.Rectangle(1, 1, (this.Width - 3), (this.Height - 4)), 3))
+                Graphic.DrawPath(Line, Path);
             // The outer border uses the full client size less one pixel, because a one-pixel pen
             // with width w covers w + 1 pixels; this keeps the right and bottom edges visible.
-            Graphic.DrawPath(new System.Drawing.Pen(ColorBorder), Draw.RoundRecta(new System.Drawing.Rectangle(0, 0, (this.Width - 1), (this.Height - 1)), 3));
-            Graphic.DrawPath(new System.Drawing.Pen(System.Drawing.Color.White), Draw.RoundRecta(new System.Drawing.Rectangle(1, 1, (this.Width - 3), this.Height - 3), 3));
+            using (Pen Line = new System.Drawing.Pen(ColorBorder))
+            using (GraphicsPath Path = Draw.RoundRecta(new System.Drawing.Rectangle(0, 0, (this.Width - 1), (this.Height - 1)), 3))
+                Graphic.DrawPath(Line, Path);
+            using (Pen Line = new System.Drawing.Pen(System.Drawing.Color.White))
+            using (GraphicsPath Path = Draw.RoundRecta(new System.Drawing.Rectangle(1, 1, (this.Width - 3), this.Height - 3), 3))
+                Graphic.DrawPath(Line, Path);
             // The arrow sits 16 pixels in from the right edge and is centred vertically. With a
             // 120 by 25 control, r is (104, 10, 9, 4), and the points are (104,10), (113,10) and
             // (108,14).
@@ -251,12 +261,15 @@ namespace WelveVo
                 // 20 pixels narrower than the control, so it stops before the arrow.
                 if (this.Items.Count > 0)
                 {
-                    Graphic.DrawString(this.Text, Font, new SolidBrush(ForeColor), new Rectangle(5, 0, this.Width - 20, this.Height), new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Near });
+                    using (SolidBrush Brush = new SolidBrush(ForeColor))
+                    using (StringFormat Format = new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Near })
+                        Graphic.DrawString(this.Text, Font, Brush, new Rectangle(5, 0, this.Width - 20, this.Height), Format);
                 }
 
             }
             catch { }
-            e.Graphics.DrawImage((Image)Image.Clone(new System.Drawing.Rectangle(0, 0, Image.Width, Image.Height), Image.PixelFormat), 0, 0);
+            using (Image Copy = Image.Clone(new System.Drawing.Rectangle(0, 0, Image.Width, Image.Height), Image.PixelFormat))
+                e.Graphics.DrawImage(Copy, 0, 0);
             Graphic.Dispose();
             Image.Dispose();
             base.OnPaint(e);
@@ -290,20 +303,21 @@ namespace WelveVo
             if ((((int)e.State & (int)DrawItemState.Selected) == (int)DrawItemState.Selected))
 
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(235, 235, 235)), e.Bounds);
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(0, 122, 204)), e.Bounds);
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(50, this.ForeColor)), e.Bounds);
+                using (SolidBrush Brush = new SolidBrush(Color.FromArgb(235, 235, 235))) e.Graphics.FillRectangle(Brush, e.Bounds);
+                using (SolidBrush Brush = new SolidBrush(Color.FromArgb(0, 122, 204))) e.Graphics.FillRectangle(Brush, e.Bounds);
+                using (SolidBrush Brush = new SolidBrush(Color.FromArgb(50, this.ForeColor))) e.Graphics.FillRectangle(Brush, e.Bounds);
                 // Of the four layered fills, this last one covers the others when ItemColor is
                 // opaque. With a translucent ItemColor, the grey, blue and tinted layers
                 // underneath show through it.
-                e.Graphics.FillRectangle(new SolidBrush(_highlightColor), e.Bounds);
+                using (SolidBrush Brush = new SolidBrush(_highlightColor)) e.Graphics.FillRectangle(Brush, e.Bounds);
                 e.Graphics.DrawString(Items[e.Index].ToString(), e.Font, Brushes.White, bounds, TextAlign);
             }
             else
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.White), e.Bounds);
-                e.Graphics.DrawString(Items[e.Index].ToString(), e.Font, new SolidBrush(ForeColor), bounds, TextAlign);
+                e.Graphics.FillRectangle(Brushes.White, e.Bounds);
+                using (SolidBrush Brush = new SolidBrush(ForeColor)) e.Graphics.DrawString(Items[e.Index].ToString(), e.Font, Brush, bounds, TextAlign);
             }
+            TextAlign.Dispose();
             // The base call raises DrawItem, which runs ReplaceItem on this same row after the
             // drawing above.
             base.OnDrawItem(e);

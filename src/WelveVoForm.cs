@@ -11,20 +11,24 @@ namespace WelveVo
         public static DialogResult Show(string mensaje)
         {
             Titulo_btn = "ACEPTAR";
+            dark = false;
 
             RGB[0] = 42; RGB[1] = 121; RGB[2] = 191; //Colores panel y borde
 
             BuildForm(12, mensaje);
             DialogResult result = messageForm.ShowDialog();
+            messageForm.Dispose();
             return result;
         }
 
         public static DialogResult Show(string mensaje, Color color)
         {
             RGB[0] = color.R; RGB[1] = color.G; RGB[2] = color.B; //Colores panel y borde
+            dark = false;
 
             BuildForm(12, mensaje);
             DialogResult result = messageForm.ShowDialog();
+            messageForm.Dispose();
             return result;
         }
 
@@ -36,6 +40,7 @@ namespace WelveVo
 
             BuildForm(12, mensaje);
             DialogResult result = messageForm.ShowDialog();
+            messageForm.Dispose();
             return result;
         }
 
@@ -188,6 +193,9 @@ namespace WelveVo
             graph = Graphics.FromImage(bmp_image);
             graph.SmoothingMode = SmoothingMode.HighQuality;
             graph.DrawRectangle(myPen, 0, 0, frm.Width - 1, frm.Height - 1);
+            graph.Dispose();
+            myPen.Dispose();
+            frm.BackgroundImage?.Dispose();
             frm.BackgroundImage = bmp_image;
         }
     }
@@ -310,13 +318,15 @@ namespace WelveVo
             sysComponents.CCerrar.Location = new Point(this.Width - sysComponents.CCerrar.Width, 0);
             sysComponents.BMaxim.Location = new Point(this.Width - sysComponents.BMaxim.Width * 2, 0);
             sysComponents.AMin.Location = new Point(this.Width - sysComponents.AMin.Width * 3, 0);
+
+            base.OnPaint(e);
         }
 
         protected override void WndProc(ref Message m)
         {
             if (m.Msg == 0x84) //Comportamientos del form 0x84
             {
-                Point pos = new Point(m.LParam.ToInt32() & 0xffff, m.LParam.ToInt32() >> 16);
+                Point pos = new Point((short)(m.LParam.ToInt32() & 0xffff), m.LParam.ToInt32() >> 16);
                 pos = PointToClient(pos);
                 if (pos.Y < cCaption) { m.Result = (IntPtr)2; return; }
                 if (pos.X >= ClientSize.Width - cGrip && pos.Y >= ClientSize.Height - cGrip) { m.Result = (IntPtr)17; return; }
@@ -326,11 +336,13 @@ namespace WelveVo
 
         private void DrawBorder()
         {
+            bmp_image?.Dispose();
             bmp_image = null;
             bmp_image = new Bitmap(this.Width, this.Height);
             g = Graphics.FromImage(bmp_image);
             g.SmoothingMode = SmoothingMode.HighQuality;
             g.DrawRectangle(myPen, 0, 0, this.Width - 1, this.Height - 1);
+            g.Dispose();
             this.BackgroundImageLayout = ImageLayout.None;
             this.BackgroundImage = bmp_image;
         }
@@ -400,6 +412,8 @@ namespace WelveVo
 
         private void ApplyColor(Color p_color)
         {
+            brushy.Dispose();
+            myPen.Dispose();
             brushy = new SolidBrush(p_color);
             myPen = new Pen(p_color, 3f);
 
@@ -421,6 +435,11 @@ namespace WelveVo
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                brushy.Dispose();
+                myPen.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -67,12 +67,13 @@ namespace WelveVo
         {
             Brush br;
 
+            // The texture brush keeps its own copy of the image, so the bitmaps are released here.
             try
             {
-                Bitmap backgroundImage = new Bitmap(this.Image);
-                backgroundImage = new Bitmap(backgroundImage, new
-                Size(this.Width - 1, this.Height - 1));
-                br = new TextureBrush(backgroundImage);
+                using (Bitmap backgroundImage = new Bitmap(this.Image))
+                using (Bitmap scaledImage = new Bitmap(backgroundImage, new
+                Size(this.Width - 1, this.Height - 1)))
+                    br = new TextureBrush(scaledImage);
             }
             catch
             {
@@ -80,9 +81,9 @@ namespace WelveVo
                 using (Graphics g = Graphics.FromImage(backgroundImage))
                 {
                     g.FillRectangle(Brushes.White, 0, 0, this.Width - 1, this.Height - 1);
-                    backgroundImage = new Bitmap(this.Width - 1, this.Height - 1, g);
                 }
                 br = new TextureBrush(backgroundImage);
+                backgroundImage.Dispose();
             }
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
             GraphicsPath pth = new GraphicsPath();
@@ -90,9 +91,11 @@ namespace WelveVo
             e.Graphics.FillPath(br, pth);
             if (this.BorderWeight > 0)
             {
-                Pen pen = new Pen(this.BorderColor, (float)this.borderWeight);
-                e.Graphics.DrawPath(pen, pth);
+                using (Pen pen = new Pen(this.BorderColor, (float)this.borderWeight))
+                    e.Graphics.DrawPath(pen, pth);
             }
+            br.Dispose();
+            pth.Dispose();
         }
         #endregion
     }

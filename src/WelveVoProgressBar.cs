@@ -20,6 +20,7 @@ namespace WelveVo
         #region Variables
         int OFS = 0;
         int Speed = 50;
+        Thread Animation;
 
         /// <summary>
         /// int _Maximum: is to asign the max value of the progress bar.
@@ -148,23 +149,24 @@ namespace WelveVo
         }
         
         /// <summary>
-        /// This method create an multithreading with the animation method.
+        /// This method create an multithreading with the animation method, one for each handle.
         /// </summary>
         protected override void CreateHandle()
         {
             base.CreateHandle();
             Thread t = new Thread(new ThreadStart(Animate));
             t.IsBackground = true;
+            Animation = t;
             t.Start();
         }
         
         /// <summary>
         /// Method Animate: in this method we estrop the animation with theO FS variable to move slightly to left or right position.
-        /// 
+        /// It ends when the handle that started it is destroyed or replaced.
         /// </summary>
         public void Animate()
         {
-            while (true)
+            while (IsHandleCreated && Animation == Thread.CurrentThread)
             {
                 if (OFS <= this.Width)
                 {
@@ -240,10 +242,11 @@ namespace WelveVo
             if (wd > 1 && Height > 2)
             {
                 // To make a degraded Progress-Bar.
-                LinearGradientBrush ctr = new LinearGradientBrush(new Rectangle(1, 1, wd - 1, Height - 2), pcolor, pcolor, 0f);
-
-                // To draw the control.
-                g.FillRectangle(ctr, new Rectangle(0, 0, wd, Height));
+                using (LinearGradientBrush ctr = new LinearGradientBrush(new Rectangle(1, 1, wd - 1, Height - 2), pcolor, pcolor, 0f))
+                {
+                    // To draw the control.
+                    g.FillRectangle(ctr, new Rectangle(0, 0, wd, Height));
+                }
             }
    
             // This is for the animation.

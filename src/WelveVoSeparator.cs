@@ -154,14 +154,19 @@ namespace WelveVo
 			if (_Horizontal)
 			{
 				// With the default Height of 4 the line runs along y = 2, centred in the control.
-				G.DrawLine(new System.Drawing.Pen(new SolidBrush(colorpick), lineweight), 0, Height / 2, Width, Height / 2);
+				using (SolidBrush Brush = new SolidBrush(colorpick))
+				using (Pen Line = new System.Drawing.Pen(Brush, lineweight))
+					G.DrawLine(Line, 0, Height / 2, Width, Height / 2);
 			}
 			else
 			{
-				G.DrawLine(new System.Drawing.Pen(new SolidBrush(colorpick), lineweight), Width / 2, 0, Width / 2, Height);
+				using (SolidBrush Brush = new SolidBrush(colorpick))
+				using (Pen Line = new System.Drawing.Pen(Brush, lineweight))
+					G.DrawLine(Line, Width / 2, 0, Width / 2, Height);
 			}
 
-			e.Graphics.DrawImage(bmp.Clone(new Rectangle(0, 0, bmp.Width, bmp.Height), bmp.PixelFormat), 0, 0);
+			using (Bitmap Copy = bmp.Clone(new Rectangle(0, 0, bmp.Width, bmp.Height), bmp.PixelFormat))
+				e.Graphics.DrawImage(Copy, 0, 0);
 			G.Dispose();
 			bmp.Dispose();
 

@@ -157,20 +157,24 @@ namespace WelveVo
 
                 if (i == this.SelectedIndex)
                 {
-                    graphics.FillRectangle(new SolidBrush(_ActiveColor), TabIndicatorRange);
-                    graphics.DrawString(this.TabPages[i].Text, this.Font, new SolidBrush(unactive), TabBarRange, new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center });
+                    using (SolidBrush Brush = new SolidBrush(_ActiveColor)) graphics.FillRectangle(Brush, TabIndicatorRange);
+                    using (SolidBrush Brush = new SolidBrush(unactive))
+                    using (StringFormat Format = new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center })
+                        graphics.DrawString(this.TabPages[i].Text, this.Font, Brush, TabBarRange, Format);
                 }
                 else
                 {
-                    graphics.DrawString(this.TabPages[i].Text, this.Font, new SolidBrush(active), TabBarRange, new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center });
+                    using (SolidBrush Brush = new SolidBrush(active))
+                    using (StringFormat Format = new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center })
+                        graphics.DrawString(this.TabPages[i].Text, this.Font, Brush, TabBarRange, Format);
                 }
             }
 
-            // Base painting runs before the bitmap is drawn, so anything drawn by Paint handlers
-            // is covered by the full-size bitmap.
-            base.OnPaint(e);
             e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
             e.Graphics.DrawImageUnscaled(B, 0, 0);
+            // Base painting runs after the bitmap is drawn, so Paint handlers draw on top of it.
+            base.OnPaint(e);
+            _with1.Dispose();
             G.Dispose();
             B.Dispose();
         }

@@ -203,12 +203,14 @@ namespace WelveVo
         {
             if (!Enabled)
             {
+                myBrush.Dispose();
                 myBrush = new SolidBrush(Color.FromArgb(234, 234, 234));
                 Base.BackColor = Color.FromArgb(234, 234, 234);
                 Invalidate();
             }
             if (Enabled)
             {
+                myBrush.Dispose();
                 myBrush = new SolidBrush(MainColor);
                 Base.BackColor = MainColor;
                 colorBack = MainColor;
@@ -290,7 +292,7 @@ namespace WelveVo
         CharacterCasing _characterCasing = CharacterCasing.Normal;
 
 
-        Color colorBorder = Color.FromArgb(202, 202, 202);
+        Color colorBorder = Color.FromArgb(212, 212, 212);
         [Description("Cambiar Color del Borde | Change the border color "), Category("Custom")]
         public Color BorderColor
         {
@@ -298,8 +300,9 @@ namespace WelveVo
             set
             {
                 colorBorder = value;
-                // A new pen is created on each set; OnPaint uses it on the repaint that Invalidate
-                // requests.
+                // A new pen replaces the old one on each set; OnPaint uses it on the repaint that
+                // Invalidate requests.
+                myPen.Dispose();
                 myPen = new Pen(colorBorder);
                 this.Update();
                 this.Invalidate();
@@ -338,6 +341,7 @@ namespace WelveVo
             {
                 // Sets both the painted fill and the inner box background, so the box blends into
                 // the rounded shape.
+                myBrush.Dispose();
                 myBrush = new SolidBrush(value);
                 Base.BackColor = value;
                 colorBack = value;
@@ -594,8 +598,10 @@ namespace WelveVo
         {
             e.Graphics.Clear(BackColor);
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
-            e.Graphics.FillPath(myBrush, CreateRound(0, 0, Width - 1, Height - 1, 6));
-            e.Graphics.DrawPath(myPen, CreateRound(0, 0, Width - 1, Height - 1, 6));
+            using (GraphicsPath Path = CreateRound(0, 0, Width - 1, Height - 1, 6))
+                e.Graphics.FillPath(myBrush, Path);
+            using (GraphicsPath Path = CreateRound(0, 0, Width - 1, Height - 1, 6))
+                e.Graphics.DrawPath(myPen, Path);
 
             base.OnPaint(e);
 
@@ -639,6 +645,11 @@ namespace WelveVo
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                myPen.Dispose();
+                myBrush.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -219,6 +219,8 @@ namespace WelveVo
         /// </summary>
         private void Cambiar_Color(Color p_color)
         {
+            brushy.Dispose();
+            myPen.Dispose();
             brushy = new SolidBrush(p_color);
             myPen = new Pen(p_color, 3);
             Aدقيقةx.BackColor = p_color;
@@ -460,6 +462,11 @@ namespace WelveVo
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                brushy.Dispose();
+                myPen.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -56,8 +56,8 @@ namespace WelveVo
                 // exceeds the new maximum, so lowering 10 to 4 with Value 7 sets Value to 4.
                 if (value > 0)
                     _Maximum = value;
-                if ((value < _Value))
-                    _Value = value;
+                if ((_Maximum < _Value))
+                    _Value = _Maximum;
                 Invalidate();
             }
         }
@@ -124,21 +124,30 @@ namespace WelveVo
             Pen p = new Pen(ColorY);
             // The groove is 8 pixels high and centred vertically. Convert.ToInt32 rounds halves to
             // even, so with Height 41, 41/2.0 - 4 = 16.5 becomes 16.
-            G.FillPath(LGB, DesignFunctions.RoundRect(0, (Convert.ToInt32(Height / 2.0 - 4)), Width - 1, 8, 3));
-			G.DrawPath(p, DesignFunctions.RoundRect(0, (Convert.ToInt32(Height / 2.0 - 4)), Width - 1, 8, 3));
+            using (GraphicsPath Groove = DesignFunctions.RoundRect(0, (Convert.ToInt32(Height / 2.0 - 4)), Width - 1, 8, 3))
+            {
+                G.FillPath(LGB, Groove);
+                G.DrawPath(p, Groove);
+            }
             LGB.Dispose();
+            p.Dispose();
 
             // Fill width is the knob offset plus half the knob width, which ends the fill near the
             // knob centre. For Value 5 of 10 on a 200-pixel bar that is 100 + 10 = 110 pixels from
             // x = 1.
-            G.FillPath(new LinearGradientBrush(new Point(1, (Convert.ToInt32(Height / 2.0 - 2))), new Point(1, (Convert.ToInt32(Height / 2.0 + 2))), ProgressColor, ProgressColor), DesignFunctions.RoundRect(1, Convert.ToInt32(Height / 2.0 - 4), Convert.ToInt32(Bar.Width * ((double)Value / (double)ValueMaximum)) + Convert.ToInt32(Track.Width / 2.0), 8, 3));
+            using (LinearGradientBrush Fill = new LinearGradientBrush(new Point(1, (Convert.ToInt32(Height / 2.0 - 2))), new Point(1, (Convert.ToInt32(Height / 2.0 + 2))), ProgressColor, ProgressColor))
+            using (GraphicsPath Progress = DesignFunctions.RoundRect(1, Convert.ToInt32(Height / 2.0 - 4), Convert.ToInt32(Bar.Width * ((double)Value / (double)ValueMaximum)) + Convert.ToInt32(Track.Width / 2.0), 8, 3))
+            {
+                G.FillPath(Fill, Progress);
 
-            G.SetClip(DesignFunctions.RoundRect(1, (Convert.ToInt32(Height / 2.0 - 4)), Convert.ToInt32(Bar.Width * ((double)Value / (double)ValueMaximum)) + Convert.ToInt32(Track.Width / 2.0), 8, 3));
+                G.SetClip(Progress);
+            }
             G.SetClip(new Rectangle(0, 0, Width, Height));
 
             // Se dibuja el track (la bolita)
             G.FillEllipse(Brushes.White, Bar.X + Convert.ToInt32(Bar.Width * ((double)Value / (double)ValueMaximum)) - Convert.ToInt32(Track.Width / 2.0) + 1, Bar.Y + Convert.ToInt32(Bar.Height / 2.0) - Convert.ToInt32(Track.Height / 2.0) + 1, Track.Width - 2, Track.Height - 2);
-            G.DrawEllipse(DesignFunctions.ToPen(50, Color.Black), Bar.X + Convert.ToInt32(Bar.Width * ((double)Value / (double)ValueMaximum)) - Convert.ToInt32(Track.Width / 2.0) + 1, Bar.Y + Convert.ToInt32(Bar.Height / 2.0) - Convert.ToInt32(Track.Height / 2.0) + 1, Track.Width - 2, Track.Height - 2);
+            using (Pen Outline = DesignFunctions.ToPen(50, Color.Black))
+                G.DrawEllipse(Outline, Bar.X + Convert.ToInt32(Bar.Width * ((double)Value / (double)ValueMaximum)) - Convert.ToInt32(Track.Width / 2.0) + 1, Bar.Y + Convert.ToInt32(Bar.Height / 2.0) - Convert.ToInt32(Track.Height / 2.0) + 1, Track.Width - 2, Track.Height - 2);
 
 
         }

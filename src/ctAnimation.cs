@@ -92,6 +92,9 @@ namespace WelveVo
             else
             {
                 timer1.Stop();
+                // Detached and reset so that a later Splash runs its full count with one handler.
+                timer1.Tick -= timer1_Tick;
+                count = 0;
                 NuevoHilo = new Thread(new ThreadStart(RunPrincipal));
                 f1.Close();
                 // The new thread is marked STA before it starts, which Windows Forms requires for

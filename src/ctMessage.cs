@@ -214,6 +214,7 @@ namespace WelveVo
                     btnAceptar.Font = new System.Drawing.Font("Segoe UI Semibold", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                 }
                 f_شكل.ShowDialog();
+                f_شكل.Dispose();
                 
             }
 
@@ -246,6 +247,9 @@ namespace WelveVo
             
             g.SmoothingMode = SmoothingMode.HighQuality;
             g.DrawRectangle(mypen, new Rectangle(0, 0, frm.Width - 1, frm.Height - 1));
+            g.Dispose();
+            mypen.Dispose();
+            frm.BackgroundImage?.Dispose();
             frm.BackgroundImage = bitmap;
             
         }

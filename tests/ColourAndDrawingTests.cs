@@ -15,6 +15,8 @@ namespace WelveVo.Tests
             Assert.Equal(100u, amber.GetSaturation());
             Assert.Equal(100, amber.GetBrightness());
             Assert.Equal(Color.FromArgb(255, 200, 0), amber.GetColor());
+            // Just below 360 the hue rounds to 0, not to a 360 that GetColor has no sector for.
+            Assert.Equal(0u, new MBColor(Color.FromArgb(255, 0, 1)).GetHue());
 
             Assert.Equal(Color.FromArgb(255, 0, 85), new MBColor(255, 340, 100, 100).GetColor());
             Assert.Equal(Color.FromArgb(0, 170, 255), new MBColor(Color.FromArgb(0, 170, 255)).GetColor());

@@ -11,8 +11,11 @@ namespace WelveVo.Tests
         public void ThemedFormShowsItsTitleColourAndButtons()
         {
             WelveVoForm form = new WelveVoForm { Text = "Ventas", Size = new Size(400, 300) };
+            int paints = 0;
+            form.Paint += (s, e) => paints++;
             form.Show();
             Ui.Pump(200);
+            Assert.True(paints > 0);
             // The head's controls, from the front: title, close, maximize, minimize.
             Label title = form.Controls.OfType<Label>().Single();
             Button[] buttons = form.Controls.OfType<Button>().ToArray();

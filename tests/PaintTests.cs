@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
@@ -74,13 +75,19 @@ namespace WelveVo.Tests
         [Fact]
         public void ProgressBarFillsValueOverValueMaxOfItsWidth()
         {
+            int threads = Process.GetCurrentProcess().Threads.Count;
             WelveVoProgressBar bar = new WelveVoProgressBar { Size = new Size(200, 20), ValueMax = 50, Value = 20, MainColor = Color.White, ProgressBarColor = Red };
-            Ui.Host(bar);
+            Form form = Ui.Host(bar, new WelveVoProgressBar(), new WelveVoProgressBar(), new WelveVoProgressBar());
             using (Bitmap bmp = Ui.Snap(bar))
             {
                 Assert.True(Ui.Same(Red, bmp.GetPixel(78, 10)));
                 Assert.True(Ui.Same(Color.White, bmp.GetPixel(82, 10)));
             }
+
+            // Each bar animates on a thread of its own, which ends with the bar.
+            form.Close();
+            Ui.Pump(300);
+            Assert.InRange(Process.GetCurrentProcess().Threads.Count, 0, threads + 2);
         }
 
         [Fact]
