@@ -26,25 +26,25 @@ namespace WelveVo
         /// <summary>
         /// Clicking this button minimizes the owning form; its Enabled state follows FormMinimize.
         /// </summary>
-        protected internal Button Aدقيقةx = new Button();
+        protected internal Button AMin = new Button();
         /// <summary>
         /// Clicking this button toggles the form between maximized and normal; its Enabled state
         /// follows FormMaximize.
         /// </summary>
-        protected internal Button Bطبيعيx = new Button();
+        protected internal Button BMaxim = new Button();
         /// <summary>
         /// Clicking this button closes the owning form.
         /// </summary>
-        protected internal Button Cقريبx = new Button();
+        protected internal Button CCerrar = new Button();
         /// <summary>
         /// Shows Text. Its mouse events drive the same form drag as the bar.
         /// </summary>
-        protected internal Label Tلقب = new Label();
+        protected internal Label TTitulo = new Label();
         /// <summary>
         /// Form location minus the cursor's screen point at drag start; each later cursor point
         /// plus this offset gives the new form location.
         /// </summary>
-        Point offset2;
+        Point offset;
         /// <summary>
         /// resize gates edge resizing through the form handlers; move gates dragging.
         /// </summary>
@@ -78,71 +78,71 @@ namespace WelveVo
             // - 80 and minimize at Width - 120; with Width 200 that gives 160, 120 and 80. The
             // Top|Right anchors keep them at the right edge when the bar widens, and
             // TitleBar_Paint recomputes these positions.
-            Cقريبx.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            Cقريبx.Size = new Size(40, 40);
-            Cقريبx.Location = new Point(this.Width - Cقريبx.Width, 0);
-            Cقريبx.BackColor = Color.FromArgb(0, 122, 204);
-            Cقريبx.BackgroundImage = Properties.Resources.window_close;
-            Cقريبx.BackgroundImageLayout = ImageLayout.Center;
-            Cقريبx.FlatAppearance.BorderColor = Color.FromArgb(0, 122, 204);
-            Cقريبx.FlatAppearance.BorderSize = 0;
-            Cقريبx.FlatStyle = FlatStyle.Flat;
+            CCerrar.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            CCerrar.Size = new Size(40, 40);
+            CCerrar.Location = new Point(this.Width - CCerrar.Width, 0);
+            CCerrar.BackColor = Color.FromArgb(0, 122, 204);
+            CCerrar.BackgroundImage = Properties.Resources.window_close;
+            CCerrar.BackgroundImageLayout = ImageLayout.Center;
+            CCerrar.FlatAppearance.BorderColor = Color.FromArgb(0, 122, 204);
+            CCerrar.FlatAppearance.BorderSize = 0;
+            CCerrar.FlatStyle = FlatStyle.Flat;
             #endregion
             #region TiTleMinimaze
-            Aدقيقةx.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            Aدقيقةx.Size = new Size(40, 40);
-            Aدقيقةx.Location = new Point(this.Width - Aدقيقةx.Width * 3, 0);
-            Aدقيقةx.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            Aدقيقةx.BackColor = Color.FromArgb(0, 122, 204);
-            Aدقيقةx.BackgroundImage = Properties.Resources.window_minimize;
-            Aدقيقةx.BackgroundImageLayout = ImageLayout.Center;
-            Aدقيقةx.FlatAppearance.BorderColor = Color.FromArgb(0, 122, 204);
-            Aدقيقةx.FlatAppearance.BorderSize = 0;
-            Aدقيقةx.FlatStyle = FlatStyle.Flat;
+            AMin.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            AMin.Size = new Size(40, 40);
+            AMin.Location = new Point(this.Width - AMin.Width * 3, 0);
+            AMin.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            AMin.BackColor = Color.FromArgb(0, 122, 204);
+            AMin.BackgroundImage = Properties.Resources.window_minimize;
+            AMin.BackgroundImageLayout = ImageLayout.Center;
+            AMin.FlatAppearance.BorderColor = Color.FromArgb(0, 122, 204);
+            AMin.FlatAppearance.BorderSize = 0;
+            AMin.FlatStyle = FlatStyle.Flat;
             #endregion
             #region Maximizebox
-            Bطبيعيx.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            Bطبيعيx.Size = new Size(40, 40);
-            Bطبيعيx.Location = new Point(this.Width - Bطبيعيx.Width * 2, 0);
-            Bطبيعيx.BackColor = Color.FromArgb(0, 122, 204);
-            Bطبيعيx.BackgroundImage = Properties.Resources.window_maximize;
-            Bطبيعيx.BackgroundImageLayout = ImageLayout.Center;
-            Bطبيعيx.FlatAppearance.BorderColor = Color.FromArgb(0, 122, 204);
-            Bطبيعيx.FlatAppearance.BorderSize = 0;
-            Bطبيعيx.FlatStyle = FlatStyle.Flat;
+            BMaxim.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            BMaxim.Size = new Size(40, 40);
+            BMaxim.Location = new Point(this.Width - BMaxim.Width * 2, 0);
+            BMaxim.BackColor = Color.FromArgb(0, 122, 204);
+            BMaxim.BackgroundImage = Properties.Resources.window_maximize;
+            BMaxim.BackgroundImageLayout = ImageLayout.Center;
+            BMaxim.FlatAppearance.BorderColor = Color.FromArgb(0, 122, 204);
+            BMaxim.FlatAppearance.BorderSize = 0;
+            BMaxim.FlatStyle = FlatStyle.Flat;
             #endregion
             #region Tittle
-            Tلقب.AutoEllipsis = true;
-            Tلقب.AutoSize = true;
-            Tلقب.Font = new Font("Segoe UI", 11, FontStyle.Regular, GraphicsUnit.Point,((Byte)(0)));
-            Tلقب.ForeColor = System.Drawing.SystemColors.Window;
-            Tلقب.BackColor = Color.Transparent;
+            TTitulo.AutoEllipsis = true;
+            TTitulo.AutoSize = true;
+            TTitulo.Font = new Font("Segoe UI", 11, FontStyle.Regular, GraphicsUnit.Point,((Byte)(0)));
+            TTitulo.ForeColor = System.Drawing.SystemColors.Window;
+            TTitulo.BackColor = Color.Transparent;
             // Centres the label vertically in the 40-px bar using its current height.
-            Tلقب.Location = new Point(5, (40 - Tلقب.Height) / 2);
-            Tلقب.Text = "Title Bar";
+            TTitulo.Location = new Point(5, (40 - TTitulo.Height) / 2);
+            TTitulo.Text = "Title Bar";
             #endregion
-            Controls.Add(Cقريبx);
-            Controls.Add(Aدقيقةx);
-            Controls.Add(Bطبيعيx);
-            Controls.Add(Tلقب);
+            Controls.Add(CCerrar);
+            Controls.Add(AMin);
+            Controls.Add(BMaxim);
+            Controls.Add(TTitulo);
             /*Controlss Events*/
-            Aدقيقةx.MouseClick += اصغرToolStripMenuItem_MouseClick;
-            Bطبيعيx.MouseClick += بالحجمالطبيعيToolStripMenuItem_MouseClick;
-            Cقريبx.MouseClick += اغلاقToolStripMenuItem_MouseClick;
-            // The label's mouse events go to the Tmpp handlers, so grabbing the title text drags
+            AMin.MouseClick += AMin_MouseClick;
+            BMaxim.MouseClick += BMaxim_MouseClick;
+            CCerrar.MouseClick += CCerrar_MouseClick;
+            // The label's mouse events go to the TTitulo handlers, so grabbing the title text drags
             // the form just as grabbing the bar does.
-            Tلقب.MouseDown += Tmpp_MouseDown;
-            Tلقب.MouseUp += Tmpp_MouseUp;
-            Tلقب.MouseMove += Tmpp_MouseMove;
+            TTitulo.MouseDown += TTitulo_MouseDown;
+            TTitulo.MouseUp += TTitulo_MouseUp;
+            TTitulo.MouseMove += TTitulo_MouseMove;
             /*PermissionFormResize*/
-            Bطبيعيx.Enabled = maximize;
+            BMaxim.Enabled = maximize;
         }
 
         /// <summary>
         /// Skips unchanged values and mirrors new ones into the label. Because this hides rather
         /// than overrides Text, TitleBar_Paint also copies it to the label on every paint.
         /// </summary>
-        public new string Text{get => base.Text;set{if (value == base.Text) return; base.Text = value; Tلقب.Text = value; Invalidate();}}
+        public new string Text{get => base.Text;set{if (value == base.Text) return; base.Text = value; TTitulo.Text = value; Invalidate();}}
 
         [Browsable(false)]
         public new Color BackColor { get { return base.BackColor; } set { base.BackColor = value; } }
@@ -196,7 +196,7 @@ namespace WelveVo
                 // Also enables or disables the maximize button, so the toggle cannot be clicked
                 // when maximizing is turned off.
                 maximize = value;
-                Bطبيعيx.Enabled = maximize;
+                BMaxim.Enabled = maximize;
                 Invalidate();
             }
         }
@@ -208,7 +208,7 @@ namespace WelveVo
             set
             {
                 minimize = value;
-                Aدقيقةx.Enabled = minimize;
+                AMin.Enabled = minimize;
                 Invalidate();
             }
         }
@@ -223,9 +223,9 @@ namespace WelveVo
             myPen.Dispose();
             brushy = new SolidBrush(p_color);
             myPen = new Pen(p_color, 3);
-            Aدقيقةx.BackColor = p_color;
-            Bطبيعيx.BackColor = p_color;
-            Cقريبx.BackColor = p_color;
+            AMin.BackColor = p_color;
+            BMaxim.BackColor = p_color;
+            CCerrar.BackColor = p_color;
             Rectangle _rect = new Rectangle(0, 0, Width, Height);
             this.Invalidate(_rect);
             Update();
@@ -234,7 +234,7 @@ namespace WelveVo
         /// <summary>
         /// Requires the bar to be hosted on a Form, because FindForm supplies the window to act on.
         /// </summary>
-        private void اصغرToolStripMenuItem_MouseClick(object sender, MouseEventArgs e)
+        private void AMin_MouseClick(object sender, MouseEventArgs e)
         {
             Form _Form = this.FindForm();
             _Form.WindowState = FormWindowState.Minimized;
@@ -243,22 +243,22 @@ namespace WelveVo
         /// <summary>
         /// Toggles the window state and swaps the icon to show what the next click will do.
         /// </summary>
-        private void بالحجمالطبيعيToolStripMenuItem_MouseClick(object sender, MouseEventArgs e)
+        private void BMaxim_MouseClick(object sender, MouseEventArgs e)
         {
             Form _Form = this.FindForm();
             if (_Form.WindowState == FormWindowState.Maximized)
             {
                 _Form.WindowState = FormWindowState.Normal;
-                Bطبيعيx.BackgroundImage = Properties.Resources.window_maximize;               
+                BMaxim.BackgroundImage = Properties.Resources.window_maximize;               
             }
             else
             {
                 _Form.WindowState = FormWindowState.Maximized;
-                Bطبيعيx.BackgroundImage = Properties.Resources.window_restore;
+                BMaxim.BackgroundImage = Properties.Resources.window_restore;
             }
         }
 
-        private void اغلاقToolStripMenuItem_MouseClick(object sender, MouseEventArgs e)
+        private void CCerrar_MouseClick(object sender, MouseEventArgs e)
         {
             Form _Form = this.FindForm();
             _Form.Close();
@@ -280,10 +280,10 @@ namespace WelveVo
             _Form.MouseUp += _mouseUp;
             _Form.MouseDown += _mouseDown;
             _Form.MaximumSize = Screen.PrimaryScreen.WorkingArea.Size;
-            Tلقب.Text = this.Text;
-            Cقريبx.Location = new Point(this.Width - Cقريبx.Width, 0);
-            Bطبيعيx.Location = new Point(this.Width - Bطبيعيx.Width * 2, 0);
-            Aدقيقةx.Location = new Point(this.Width - Aدقيقةx.Width * 3, 0);
+            TTitulo.Text = this.Text;
+            CCerrar.Location = new Point(this.Width - CCerrar.Width, 0);
+            BMaxim.Location = new Point(this.Width - BMaxim.Width * 2, 0);
+            AMin.Location = new Point(this.Width - AMin.Width * 3, 0);
         }
 
 
@@ -301,9 +301,9 @@ namespace WelveVo
                 {
                     isTopPanelDragged = true;
                     Point pointStartPosition = _Form.PointToScreen(new Point(e.X, e.Y));
-                    offset2 = new Point();
-                    offset2.X = _Form.Location.X - pointStartPosition.X;
-                    offset2.Y = _Form.Location.Y - pointStartPosition.Y;
+                    offset = new Point();
+                    offset.X = _Form.Location.X - pointStartPosition.X;
+                    offset.Y = _Form.Location.Y - pointStartPosition.Y;
                 }
                 else
                 {
@@ -337,7 +337,7 @@ namespace WelveVo
                 if (isTopPanelDragged)
                 {
                     Point newPoint = PointToScreen(new Point(e.X, e.Y));
-                    newPoint.Offset(offset2);
+                    newPoint.Offset(offset);
                     _Form.Location = newPoint;
                 }
             }
@@ -346,7 +346,7 @@ namespace WelveVo
         /// <summary>
         /// Same as TitleBar_MouseDown, but e comes in label coordinates.
         /// </summary>
-        private void Tmpp_MouseDown(object sender, MouseEventArgs e)
+        private void TTitulo_MouseDown(object sender, MouseEventArgs e)
         {
             if (move)
             {
@@ -355,9 +355,9 @@ namespace WelveVo
                 {
                     isTopPanelDragged = true;
                     Point pointStartPosition = _Form.PointToScreen(new Point(e.X, e.Y));
-                    offset2 = new Point();
-                    offset2.X = _Form.Location.X - pointStartPosition.X;
-                    offset2.Y = _Form.Location.Y - pointStartPosition.Y;
+                    offset = new Point();
+                    offset.X = _Form.Location.X - pointStartPosition.X;
+                    offset.Y = _Form.Location.Y - pointStartPosition.Y;
                 }
                 else
                 {
@@ -366,7 +366,7 @@ namespace WelveVo
             }
         }
 
-        private void Tmpp_MouseUp(object sender, MouseEventArgs e)
+        private void TTitulo_MouseUp(object sender, MouseEventArgs e)
         {
             if (move)
             {
@@ -374,7 +374,7 @@ namespace WelveVo
             }
         }
 
-        private void Tmpp_MouseMove(object sender, MouseEventArgs e)
+        private void TTitulo_MouseMove(object sender, MouseEventArgs e)
         {
             if (move)
             {
@@ -382,7 +382,7 @@ namespace WelveVo
                 if (isTopPanelDragged)
                 {
                     Point newPoint = PointToScreen(new Point(e.X, e.Y));
-                    newPoint.Offset(offset2);
+                    newPoint.Offset(offset);
                     _Form.Location = newPoint;
                 }
             }
