@@ -10,7 +10,7 @@ namespace WelveVo
     {
         #region Variables
         private static int[] RGB = new int[3];
-        private static Form f_شكل;
+        private static Form messageForm;
         private static String Titulo_btn;
         private static bool _tipo;
         private static bool dark;
@@ -29,7 +29,7 @@ namespace WelveVo
             RGB[1] = 121;
             RGB[2] = 191;
 
-            C_شكل(12, mensaje);
+            BuildForm(12, mensaje);
         }
         public static void Show(String mensaje,bool tipo)
         {
@@ -52,7 +52,7 @@ namespace WelveVo
                 RGB[2] = 80;
             }
             
-            C_شكل(12, mensaje);
+            BuildForm(12, mensaje);
         }
         public static void Show(String mensaje, bool tipo, Color color)
         {
@@ -75,7 +75,7 @@ namespace WelveVo
                 RGB[2] = color.B;
             }
 
-            C_شكل(12, mensaje);
+            BuildForm(12, mensaje);
         }
         public static void Show(String mensaje, bool tipo, Color color, bool objDark)
         {
@@ -98,30 +98,26 @@ namespace WelveVo
                 RGB[2] = color.B;
             }
 
-            C_شكل(12, mensaje);
+            BuildForm(12, mensaje);
         }
         #endregion
         #region Metodo_DIBUJAR
-        private static void C_شكل(int valu, String msj)
+        private static void BuildForm(int valu, String msj)
         {
             
 
             if (valu == 12)
             {
                 
-                f_شكل = new System.Windows.Forms.Form();
+                messageForm = new System.Windows.Forms.Form();
 
-                f_شكل.FormBorderStyle = FormBorderStyle.None;
-                // f_شكل
-                f_شكل.Size = new System.Drawing.Size(250, 160);
-                f_شكل.BackColor = Color.White;
-                f_شكل.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-                
-                {
-
-                     b_f_شكل(f_شكل);
-
-                } f_شكل.AutoSize = true;
+                messageForm.FormBorderStyle = FormBorderStyle.None;
+                // messageForm
+                messageForm.Size = new System.Drawing.Size(250, 160);
+                messageForm.BackColor = Color.White;
+                messageForm.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+                DrawBorder(messageForm);
+                messageForm.AutoSize = true;
 
 
                 //creando el  boton
@@ -138,7 +134,7 @@ namespace WelveVo
                 btnAceptar.Radius = WelveVoButtonRound.Radius_Type.Strong;
                 btnAceptar.UseVisualStyleBackColor = false;
                 btnAceptar.CreateControl();
-                f_شكل.Controls.Add(btnAceptar);
+                messageForm.Controls.Add(btnAceptar);
                 btnAceptar.Click += new System.EventHandler(btnAceptar_click);
 
                 //creando el panel
@@ -149,7 +145,7 @@ namespace WelveVo
                 panelHead.Name = "panelHead";
                 panelHead.Size = new System.Drawing.Size(250, 65);
                 panelHead.TabIndex = 0;
-                f_شكل.Controls.Add(panelHead);
+                messageForm.Controls.Add(panelHead);
                 //crando la imagen de fondo
                 PictureBox picture = new System.Windows.Forms.PictureBox();
                 if(dark)
@@ -195,13 +191,13 @@ namespace WelveVo
                 label1.Text = msj;
                 label1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
                 
-                f_شكل.Controls.Add(label1);
-                label1.Location = new System.Drawing.Point((f_شكل.Size.Width - label1.Size.Width) / 2, label1.Location.Y);
+                messageForm.Controls.Add(label1);
+                label1.Location = new System.Drawing.Point((messageForm.Size.Width - label1.Size.Width) / 2, label1.Location.Y);
                 picture.Location = new Point((panelHead.Size.Width - picture.Width) / 2, picture.Location.Y);
-                f_شكل.Height = label1.Height + 143;
-                btnAceptar.Location = new Point((f_شكل.Size.Width - btnAceptar.Size.Width) / 2,  f_شكل.Height - btnAceptar.Height - 13);
+                messageForm.Height = label1.Height + 143;
+                btnAceptar.Location = new Point((messageForm.Size.Width - btnAceptar.Size.Width) / 2,  messageForm.Height - btnAceptar.Height - 13);
                 
-                b_f_شكل(f_شكل);
+                DrawBorder(messageForm);
                 heighlbl = label1.Height;
                 if(_tipo)
                     System.Media.SystemSounds.Asterisk.Play();
@@ -213,8 +209,8 @@ namespace WelveVo
                     btnAceptar.ForeColor = System.Drawing.Color.Black;
                     btnAceptar.Font = new System.Drawing.Font("Segoe UI Semibold", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                 }
-                f_شكل.ShowDialog();
-                f_شكل.Dispose();
+                messageForm.ShowDialog();
+                messageForm.Dispose();
                 
             }
 
@@ -226,13 +222,13 @@ namespace WelveVo
 
         private static void lkb_cerrar_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
-            f_شكل.Close();
+            messageForm.Close();
         }
         private static void btnAceptar_click(object sender, System.EventArgs e)
         {
-            f_شكل.Close();
+            messageForm.Close();
         }
-        private static void b_f_شكل(Form frm)
+        private static void DrawBorder(Form frm)
         {
            
             Graphics g;
