@@ -73,36 +73,36 @@ namespace WelveVo
                 #endregion
 
                 #region Buttons
-                WelveVoButtonRound btnAñadir = new WelveVoButtonRound();
-                btnAñadir.Text = "SÍ";
-                btnAñadir.BackColor = Color.Transparent;
-                btnAñadir.MainColor = Color.FromArgb(RGB[0], RGB[1], RGB[2]);
-                btnAñadir.FlatAppearance.BorderSize = 0;
-                btnAñadir.Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-                btnAñadir.FlatStyle = FlatStyle.Flat;
-                btnAñadir.ForeColor = Color.Black;
-                btnAñadir.Location = new Point(2, 5);
-                btnAñadir.Size = new Size(100, 35);
-                btnAñadir.Radius = WelveVoButtonRound.Radius_Type.Strong;
-                btnAñadir.UseVisualStyleBackColor = false;
-                panelBotones.Controls.Add(btnAñadir);
+                WelveVoButtonRound btnSi = new WelveVoButtonRound();
+                btnSi.Text = "SÍ";
+                btnSi.BackColor = Color.Transparent;
+                btnSi.MainColor = Color.FromArgb(RGB[0], RGB[1], RGB[2]);
+                btnSi.FlatAppearance.BorderSize = 0;
+                btnSi.Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                btnSi.FlatStyle = FlatStyle.Flat;
+                btnSi.ForeColor = Color.Black;
+                btnSi.Location = new Point(2, 5);
+                btnSi.Size = new Size(100, 35);
+                btnSi.Radius = WelveVoButtonRound.Radius_Type.Strong;
+                btnSi.UseVisualStyleBackColor = false;
+                panelBotones.Controls.Add(btnSi);
 
-                WelveVoButtonRound btnEditar = new WelveVoButtonRound();
-                btnEditar.Text = "NO";
-                btnEditar.BackColor = Color.Transparent;
-                btnEditar.MainColor = Color.FromArgb(190, 190, 190);
-                btnEditar.FlatAppearance.BorderSize = 0;
-                btnEditar.Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-                btnEditar.FlatStyle = FlatStyle.Flat;
-                btnEditar.ForeColor = Color.White;
-                btnEditar.Location = new Point(108, 5);
-                btnEditar.Size = new Size(100, 35);
-                btnEditar.Radius = WelveVoButtonRound.Radius_Type.Strong;
-                btnEditar.UseVisualStyleBackColor = false;
-                panelBotones.Controls.Add(btnEditar);
+                WelveVoButtonRound btnNo = new WelveVoButtonRound();
+                btnNo.Text = "NO";
+                btnNo.BackColor = Color.Transparent;
+                btnNo.MainColor = Color.FromArgb(190, 190, 190);
+                btnNo.FlatAppearance.BorderSize = 0;
+                btnNo.Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                btnNo.FlatStyle = FlatStyle.Flat;
+                btnNo.ForeColor = Color.White;
+                btnNo.Location = new Point(108, 5);
+                btnNo.Size = new Size(100, 35);
+                btnNo.Radius = WelveVoButtonRound.Radius_Type.Strong;
+                btnNo.UseVisualStyleBackColor = false;
+                panelBotones.Controls.Add(btnNo);
 
-                btnAñadir.DialogResult = DialogResult.Yes;
-                btnEditar.DialogResult = DialogResult.No;
+                btnSi.DialogResult = DialogResult.Yes;
+                btnNo.DialogResult = DialogResult.No;
                 #endregion
 
                 #region Panel Header
@@ -147,7 +147,7 @@ namespace WelveVo
                 }
                 else
                 {
-                    btnAñadir.ForeColor = Color.Black;
+                    btnSi.ForeColor = Color.Black;
                     lblmsj.ForeColor = Color.Black;
                 }
 
@@ -172,11 +172,11 @@ namespace WelveVo
 
                 if (dark)
                 {
-                    btnAñadir.ForeColor = Color.Black;
+                    btnSi.ForeColor = Color.Black;
                 }
                 else
                 {
-                    btnAñadir.ForeColor = Color.White;
+                    btnSi.ForeColor = Color.White;
                 }
             }
         }
@@ -242,7 +242,7 @@ namespace WelveVo
             this.MaximumSize = Screen.PrimaryScreen.WorkingArea.Size;           
             #endregion
 
-            sysComponents.Equls(12, this);
+            sysComponents.AddToForm(12, this);
 
             #region Propiedades por defecto
             //Propiedades por defecto
@@ -262,7 +262,7 @@ namespace WelveVo
         }
 
         #region Evento Load 
-        private void STSkinForm_Load(object sender, EventArgs e)
+        private void WelveVoForm_Load(object sender, EventArgs e)
         {
             #region Acciones Botones
             sysComponents.AMin.MouseClick += new MouseEventHandler(AMin_MouseClick);
@@ -346,7 +346,7 @@ namespace WelveVo
             this.BackgroundImageLayout = ImageLayout.None;
             this.BackgroundImage = bmp_image;
         }
-        private void STSkinForm_Resize(object sender, EventArgs e)
+        private void WelveVoForm_Resize(object sender, EventArgs e)
         {
             DrawBorder();
 
@@ -452,8 +452,8 @@ namespace WelveVo
             this.ClientSize = new Size(417, 234);
             this.Name = "WelveVoForm";
             this.Text = "WelveVoForm";
-            this.Load += new EventHandler(this.STSkinForm_Load);
-            this.Resize += new EventHandler(this.STSkinForm_Resize);
+            this.Load += new EventHandler(this.WelveVoForm_Load);
+            this.Resize += new EventHandler(this.WelveVoForm_Resize);
             this.ResumeLayout(false);
         }
     }
@@ -461,7 +461,7 @@ namespace WelveVo
     class SystemComponents
     {
         #region Tamaño y Diseño
-        public void Equls(object obj, Form form)
+        public void AddToForm(object obj, Form form)
         {
             if (Convert.ToInt32(obj) == 12)
             {
