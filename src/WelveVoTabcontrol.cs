@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using WelveVo;
 
 namespace WelveVo
 {
@@ -22,8 +21,8 @@ namespace WelveVo
         private Color _ActiveColor = Color.FromArgb(0, 122, 204);
         private Brush _active = SystemBrushes.InactiveCaption;
         private Brush _unactive;
-        private Color unactive = Color.White;
-        private Color active = SystemColors.InactiveCaption;
+        private Color textActiveColor = Color.White;
+        private Color textInactiveColor = SystemColors.InactiveCaption;
 
         protected Graphics G;
 
@@ -74,35 +73,35 @@ namespace WelveVo
         }
 
         /// <summary>
-        /// Reads and writes the field unactive, which OnPaint uses for the selected tab's title.
+        /// OnPaint writes the selected tab's title in this colour.
         /// </summary>
         [Description("Establece el color del texto de la pestaña activa. | Set color of the text of the active tab."), Category("Custom")]
         public Color TextActiveColor
         {
             get
             {
-                return unactive;
+                return textActiveColor;
             }
             set
             {
-                unactive = value;
+                textActiveColor = value;
                 Invalidate();
             }
         }
 
         /// <summary>
-        /// Reads and writes the field active, which OnPaint uses for every unselected title.
+        /// OnPaint writes every unselected title in this colour.
         /// </summary>
         [Description("Establece el color del texto de las pestaña inactivas. | Set color of the text of the inactive tabs."), Category("Custom")]
         public Color TextInactiveColor
         {
             get
             {
-                return active;
+                return textInactiveColor;
             }
             set
             {
-                active = value;
+                textInactiveColor = value;
                 Invalidate();
             }
         }
@@ -136,15 +135,10 @@ namespace WelveVo
             W = this.Width - 1;
             H = this.Height - 1;
 
-            Graphics graphics = this.G;
-            graphics.SmoothingMode = SmoothingMode.HighQuality;
-            graphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
-            graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
+            G.PixelOffsetMode = PixelOffsetMode.HighQuality;
+            G.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
 
-            graphics.Clear(_BaseColor);
-
-            var _with1 = new StringFormat();
-            _with1.Alignment = StringAlignment.Center;
+            G.Clear(_BaseColor);
 
             for (int i = 0; i <= this.TabCount - 1; i++)
             {
@@ -157,16 +151,16 @@ namespace WelveVo
 
                 if (i == this.SelectedIndex)
                 {
-                    using (SolidBrush Brush = new SolidBrush(_ActiveColor)) graphics.FillRectangle(Brush, TabIndicatorRange);
-                    using (SolidBrush Brush = new SolidBrush(unactive))
+                    using (SolidBrush Brush = new SolidBrush(_ActiveColor)) G.FillRectangle(Brush, TabIndicatorRange);
+                    using (SolidBrush Brush = new SolidBrush(textActiveColor))
                     using (StringFormat Format = new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center })
-                        graphics.DrawString(this.TabPages[i].Text, this.Font, Brush, TabBarRange, Format);
+                        G.DrawString(this.TabPages[i].Text, this.Font, Brush, TabBarRange, Format);
                 }
                 else
                 {
-                    using (SolidBrush Brush = new SolidBrush(active))
+                    using (SolidBrush Brush = new SolidBrush(textInactiveColor))
                     using (StringFormat Format = new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center })
-                        graphics.DrawString(this.TabPages[i].Text, this.Font, Brush, TabBarRange, Format);
+                        G.DrawString(this.TabPages[i].Text, this.Font, Brush, TabBarRange, Format);
                 }
             }
 
@@ -174,7 +168,6 @@ namespace WelveVo
             e.Graphics.DrawImageUnscaled(B, 0, 0);
             // Base painting runs after the bitmap is drawn, so Paint handlers draw on top of it.
             base.OnPaint(e);
-            _with1.Dispose();
             G.Dispose();
             B.Dispose();
         }
