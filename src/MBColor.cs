@@ -23,7 +23,7 @@ namespace WelveVo {
         /// <summary>
         /// Set by ColorMin to the channel holding the smallest value.
         /// </summary>
-        private MB_Color CompMain;
+        private MB_Color CompMin;
         
         private uint _ac = 0u;
         
@@ -64,10 +64,10 @@ namespace WelveVo {
         /// The three int arguments are stored as hue, saturation and brightness without clamping.
         /// GetColor's return value is discarded; the call only fills the channel fields.
         /// </summary>
-        public MBColor(uint a, int r, int g, int b) {
-            _hc = r;
-            _sc = g;
-            _vc = b;
+        public MBColor(uint a, int h, int s, int v) {
+            _hc = h;
+            _sc = s;
+            _vc = v;
             _ac = a;
             GetColor();
         }
@@ -118,14 +118,12 @@ namespace WelveVo {
         /// </summary>
         public Color GetColor() {
             int RIn=0;
-            double h=0;
             double s=0f;
             double v=0f;
             int min=0;
             
-            h = System.Convert.ToSingle(this._hc / 100f);
-            s = System.Convert.ToSingle(this._sc / 100f);
-            v = System.Convert.ToSingle(this._vc / 100f);
+            s = this._sc / 100f;
+            v = this._vc / 100f;
             // With zero saturation, all three channels equal the brightness scaled to 255, and hue
             // is ignored.
             if (this._sc == 0)
@@ -261,21 +259,21 @@ namespace WelveVo {
             if ((_rc < _gc)) {
                 if ((_rc > _bc)) {
                     minval = _bc;
-                    CompMain = MB_Color.BLUE;
+                    CompMin = MB_Color.BLUE;
                 }
                 else {
                     minval = _rc;
-                    CompMain = MB_Color.RED;
+                    CompMin = MB_Color.RED;
                 }
             }
             else {
                 if ((_gc > _bc)) {
                     minval = _bc;
-                    CompMain = MB_Color.BLUE;
+                    CompMin = MB_Color.BLUE;
                 }
                 else {
                     minval = _gc;
-                    CompMain = MB_Color.GREEN;
+                    CompMin = MB_Color.GREEN;
                 }
             }
         }
