@@ -183,7 +183,7 @@ namespace WelveVo
             {
                 // Tests the Selected flag with a bit mask, because the state can combine several
                 // flags such as Selected and Focus.
-                if ((((int)e.State & (int)DrawItemState.Selected) == (int)DrawItemState.Selected))
+                if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                 {
                     using (SolidBrush Brush = new SolidBrush(_highlightColor)) e.Graphics.FillRectangle(Brush, e.Bounds);
                     using (StringFormat Format = new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Near })
@@ -300,7 +300,7 @@ namespace WelveVo
             TextAlign.Alignment = StringAlignment.Near;
             TextAlign.LineAlignment = StringAlignment.Center;
 
-            if ((((int)e.State & (int)DrawItemState.Selected) == (int)DrawItemState.Selected))
+            if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
 
             {
                 using (SolidBrush Brush = new SolidBrush(Color.FromArgb(235, 235, 235))) e.Graphics.FillRectangle(Brush, e.Bounds);

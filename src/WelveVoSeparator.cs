@@ -136,7 +136,7 @@ namespace WelveVo
 		#region Builder
 		public WelveVoSeparator()
 		{
-			SetStyle((ControlStyles)(ControlStyles.UserPaint | ControlStyles.FixedHeight | ControlStyles.SupportsTransparentBackColor), true);
+			SetStyle(ControlStyles.UserPaint | ControlStyles.FixedHeight | ControlStyles.SupportsTransparentBackColor, true);
 			BackColor = Color.Transparent;
 			ForeColor = Color.FromArgb(205, 205, 205);
 			Height = 4;

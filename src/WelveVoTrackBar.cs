@@ -100,7 +100,7 @@ namespace WelveVo
 		#region "Builder"
 		public WelveVoTrackBar()
 		{
-			SetStyle((ControlStyles)(ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer), true);
+			SetStyle(ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer, true);
             DoubleBuffered = true;
             base.BackColor = Color.Transparent;
         }
@@ -136,7 +136,7 @@ namespace WelveVo
             // knob centre. For Value 5 of 10 on a 200-pixel bar that is 100 + 10 = 110 pixels from
             // x = 1.
             using (LinearGradientBrush Fill = new LinearGradientBrush(new Point(1, (Convert.ToInt32(Height / 2.0 - 2))), new Point(1, (Convert.ToInt32(Height / 2.0 + 2))), ProgressColor, ProgressColor))
-            using (GraphicsPath Progress = DesignFunctions.RoundRect(1, Convert.ToInt32(Height / 2.0 - 4), Convert.ToInt32(Bar.Width * ((double)Value / (double)ValueMaximum)) + Convert.ToInt32(Track.Width / 2.0), 8, 3))
+            using (GraphicsPath Progress = DesignFunctions.RoundRect(1, Convert.ToInt32(Height / 2.0 - 4), Convert.ToInt32(Bar.Width * ((double)Value / ValueMaximum)) + Convert.ToInt32(Track.Width / 2.0), 8, 3))
             {
                 G.FillPath(Fill, Progress);
 
@@ -145,9 +145,9 @@ namespace WelveVo
             G.SetClip(new Rectangle(0, 0, Width, Height));
 
             // Se dibuja el track (la bolita)
-            G.FillEllipse(Brushes.White, Bar.X + Convert.ToInt32(Bar.Width * ((double)Value / (double)ValueMaximum)) - Convert.ToInt32(Track.Width / 2.0) + 1, Bar.Y + Convert.ToInt32(Bar.Height / 2.0) - Convert.ToInt32(Track.Height / 2.0) + 1, Track.Width - 2, Track.Height - 2);
+            G.FillEllipse(Brushes.White, Bar.X + Convert.ToInt32(Bar.Width * ((double)Value / ValueMaximum)) - Convert.ToInt32(Track.Width / 2.0) + 1, Bar.Y + Convert.ToInt32(Bar.Height / 2.0) - Convert.ToInt32(Track.Height / 2.0) + 1, Track.Width - 2, Track.Height - 2);
             using (Pen Outline = DesignFunctions.ToPen(50, Color.Black))
-                G.DrawEllipse(Outline, Bar.X + Convert.ToInt32(Bar.Width * ((double)Value / (double)ValueMaximum)) - Convert.ToInt32(Track.Width / 2.0) + 1, Bar.Y + Convert.ToInt32(Bar.Height / 2.0) - Convert.ToInt32(Track.Height / 2.0) + 1, Track.Width - 2, Track.Height - 2);
+                G.DrawEllipse(Outline, Bar.X + Convert.ToInt32(Bar.Width * ((double)Value / ValueMaximum)) - Convert.ToInt32(Track.Width / 2.0) + 1, Bar.Y + Convert.ToInt32(Bar.Height / 2.0) - Convert.ToInt32(Track.Height / 2.0) + 1, Track.Width - 2, Track.Height - 2);
 
 
         }
@@ -168,7 +168,7 @@ namespace WelveVo
             // The hit area is a Track.Width-wide column spanning the full control height around
             // the knob, for example x 100 to 120 for Value 5 of 10. Only a press inside it starts
             // a drag.
-            if (new Rectangle(new Point(Bar.X + Convert.ToInt32(Bar.Width * ((double)Value / (double)ValueMaximum)) - Convert.ToInt32(Track.Width / 2.0), 0), new Size(Track.Width, Height)).IntersectsWith(Cursor))
+            if (new Rectangle(new Point(Bar.X + Convert.ToInt32(Bar.Width * ((double)Value / ValueMaximum)) - Convert.ToInt32(Track.Width / 2.0), 0), new Size(Track.Width, Height)).IntersectsWith(Cursor))
                 CaptureM = true;
         }
 
@@ -189,7 +189,7 @@ namespace WelveVo
                 // Maps pointer X back to a value: X 110 gives 10 * (100 / 200) = 5. Positions
                 // beyond either end of the bar produce out-of-range numbers, which the Value
                 // setter clamps.
-                this.Value = Convert.ToInt32(ValueMaximum * ((double)(MousePos.X - Bar.X) / (double)Bar.Width));
+                this.Value = Convert.ToInt32(ValueMaximum * ((double)(MousePos.X - Bar.X) / Bar.Width));
             }
         }
 
