@@ -370,14 +370,14 @@ namespace WelveVo
             }
         }
 
-        private Color placheHolColor = SystemColors.GrayText;
+        private Color placeHolderColor = SystemColors.GrayText;
         [Description("Establece el color del texto Informativo. | Set the color of a informative text."), Category("Custom")]
         public Color PlaceHolderColor
         {
-            get { return placheHolColor; }
+            get { return placeHolderColor; }
             set
             {
-                placheHolColor = value;
+                placeHolderColor = value;
                 labelPlace.ForeColor = value;
                 this.Invalidate();
             }
