@@ -60,7 +60,7 @@ namespace WelveVo
 		}
 
 
-		#endregion '\declarations\
+		#endregion
 
 		#region Properties
 
@@ -131,7 +131,7 @@ namespace WelveVo
 			}
 		}
 
-		#endregion '\properties\
+		#endregion
 
 		#region Builder
 		public WelveVoSeparator()
@@ -179,7 +179,7 @@ namespace WelveVo
 				maxweight = Width;
 			}
 		}
-		#endregion '\Builder\
+		#endregion
 	}
 
 }
