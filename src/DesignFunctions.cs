@@ -59,8 +59,7 @@ namespace WelveVo
         #region Function RoundRect
         public static GraphicsPath RoundRect(Rectangle Rectangle, int Curve)
         {
-            GraphicsPath P = null;
-            P = new GraphicsPath();
+            GraphicsPath P = new GraphicsPath();
 
             // Each corner arc sits in a square twice the curve radius across. For a 200 x 8
             // rectangle at y 16 with Curve 3, the arcs are 6 x 6 at (0,16), (194,16), (194,18) and
@@ -88,8 +87,7 @@ namespace WelveVo
         #region Function Pill
         public static GraphicsPath Pill(Rectangle Rectangle, PillStyle PillStyle)
         {
-            GraphicsPath P = null;
-            P = new GraphicsPath();
+            GraphicsPath P = new GraphicsPath();
 
             //parte izquierda
             if (PillStyle.Left)
