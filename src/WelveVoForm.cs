@@ -219,10 +219,10 @@ namespace WelveVo
 
         //Color
         Brush brushy = new SolidBrush(Color_Principal);
-        Pen myPen = new Pen(Color.FromArgb(0, 122, 204), 3f);
+        Pen myPen = new Pen(Color_Principal, 3f);
 
         //Default color
-        Color _highlightColor = Color.FromArgb(0, 122, 204);
+        Color _highlightColor = Color_Principal;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -302,7 +302,7 @@ namespace WelveVo
         #region Comportamiento del form y Color
         protected override void OnPaint(PaintEventArgs e)
         {
-            Rectangle rc = new Rectangle(this.ClientSize.Width - 16, this.ClientSize.Height - 16, 16, 16);
+            Rectangle rc = new Rectangle(this.ClientSize.Width - cGrip, this.ClientSize.Height - cGrip, cGrip, cGrip);
 
             //Dibujar Icono en la esquina
             ControlPaint.DrawSizeGrip(e.Graphics, BackColor, rc);

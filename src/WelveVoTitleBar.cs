@@ -19,7 +19,7 @@ namespace WelveVo
     public class WelveVoTitleBar : Control
     {
         /// <summary>
-        /// Static default colour shared by all instances; it seeds the initial brush.
+        /// Default colour shared by all instances; the bar, buttons, brush and pen start in it.
         /// </summary>
         private static Color Color_Principal = Color.FromArgb(0, 122, 204);
         #region FormresizeControl
@@ -62,7 +62,7 @@ namespace WelveVo
         bool resizing = false;
         Point last = new Point(0, 0);
         Brush brushy = new SolidBrush(Color_Principal);
-        Pen myPen = new Pen(Color.FromArgb(0, 122, 204), 3);
+        Pen myPen = new Pen(Color_Principal, 3);
         #endregion
 
         public WelveVoTitleBar()
@@ -81,10 +81,10 @@ namespace WelveVo
             CCerrar.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             CCerrar.Size = new Size(40, 40);
             CCerrar.Location = new Point(this.Width - CCerrar.Width, 0);
-            CCerrar.BackColor = Color.FromArgb(0, 122, 204);
+            CCerrar.BackColor = Color_Principal;
             CCerrar.BackgroundImage = Properties.Resources.window_close;
             CCerrar.BackgroundImageLayout = ImageLayout.Center;
-            CCerrar.FlatAppearance.BorderColor = Color.FromArgb(0, 122, 204);
+            CCerrar.FlatAppearance.BorderColor = Color_Principal;
             CCerrar.FlatAppearance.BorderSize = 0;
             CCerrar.FlatStyle = FlatStyle.Flat;
             #endregion
@@ -93,10 +93,10 @@ namespace WelveVo
             AMin.Size = new Size(40, 40);
             AMin.Location = new Point(this.Width - AMin.Width * 3, 0);
             AMin.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            AMin.BackColor = Color.FromArgb(0, 122, 204);
+            AMin.BackColor = Color_Principal;
             AMin.BackgroundImage = Properties.Resources.window_minimize;
             AMin.BackgroundImageLayout = ImageLayout.Center;
-            AMin.FlatAppearance.BorderColor = Color.FromArgb(0, 122, 204);
+            AMin.FlatAppearance.BorderColor = Color_Principal;
             AMin.FlatAppearance.BorderSize = 0;
             AMin.FlatStyle = FlatStyle.Flat;
             #endregion
@@ -104,10 +104,10 @@ namespace WelveVo
             BMaxim.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             BMaxim.Size = new Size(40, 40);
             BMaxim.Location = new Point(this.Width - BMaxim.Width * 2, 0);
-            BMaxim.BackColor = Color.FromArgb(0, 122, 204);
+            BMaxim.BackColor = Color_Principal;
             BMaxim.BackgroundImage = Properties.Resources.window_maximize;
             BMaxim.BackgroundImageLayout = ImageLayout.Center;
-            BMaxim.FlatAppearance.BorderColor = Color.FromArgb(0, 122, 204);
+            BMaxim.FlatAppearance.BorderColor = Color_Principal;
             BMaxim.FlatAppearance.BorderSize = 0;
             BMaxim.FlatStyle = FlatStyle.Flat;
             #endregion
@@ -147,7 +147,7 @@ namespace WelveVo
         [Browsable(false)]
         public new Color BackColor { get { return base.BackColor; } set { base.BackColor = value; } }
 
-        private Color _highlightColor = Color.FromArgb(0, 122, 204);
+        private Color _highlightColor = Color_Principal;
         [Description("Cambiar Color barra de Título | Change Color TitleBar"), Category("Custom")]
         public Color MainColor
         {
@@ -483,7 +483,7 @@ namespace WelveVo
             // 
             // Title
             // 
-            BackColor = Color.FromArgb(0, 122, 204);
+            BackColor = Color_Principal;
             MaximumSize = new Size(0, 40);
             MinimumSize = new Size(200, 40);
             Size = new Size(400, 40);
