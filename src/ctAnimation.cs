@@ -15,16 +15,16 @@ namespace WelveVo
     public class ctAnimation
 
     {
-        static Form f1;
-        static Form f2;
+        static Form splashForm;
+        static Form mainForm;
         static System.Windows.Forms.Timer timer1 = new System.Windows.Forms.Timer();
         static int count = 0;
         static int r, g, b, segundos = 0, opr = 1, opg = 1, opb = 1;
         static Thread NuevoHilo;
-        public static void Splash(Form Form1, Form Form2, int seconds)
+        public static void Splash(Form splash, Form main, int seconds)
         {
-            f1 = Form1;
-            f2 = Form2;
+            splashForm = splash;
+            mainForm = main;
 
             timer1.Interval = 20;
             timer1.Tick += timer1_Tick;
@@ -37,10 +37,10 @@ namespace WelveVo
             b = R.Next(0, 255);
             timer1.Start();
         }
-        public static void Splash(Form Form1, Form Form2, int seconds, Color color)
+        public static void Splash(Form splash, Form main, int seconds, Color color)
         {
-            f1 = Form1;
-            f2 = Form2;
+            splashForm = splash;
+            mainForm = main;
 
             timer1.Interval = 20;
             timer1.Tick += timer1_Tick;
@@ -86,7 +86,7 @@ namespace WelveVo
                 r += opr;
                 g += opg;
                 b += opb;
-                f1.BackColor = Color.FromArgb(r, g, b);
+                splashForm.BackColor = Color.FromArgb(r, g, b);
                 count++;
             }
             else
@@ -96,7 +96,7 @@ namespace WelveVo
                 timer1.Tick -= timer1_Tick;
                 count = 0;
                 NuevoHilo = new Thread(new ThreadStart(RunPrincipal));
-                f1.Close();
+                splashForm.Close();
                 // The new thread is marked STA before it starts, which Windows Forms requires for
                 // the dialog's message loop.
                 NuevoHilo.SetApartmentState(ApartmentState.STA);
@@ -105,7 +105,7 @@ namespace WelveVo
         }
         static void RunPrincipal()
         {
-            f2.ShowDialog();
+            mainForm.ShowDialog();
         }
     }
 }
